@@ -1,0 +1,6 @@
+using System.Runtime.Remoting.Channels;
+
+namespace Autodesk.Connectivity.IDServicesWrapper
+{
+	public delegate void LoginStatusChanged(UserStatus A_0);
+}

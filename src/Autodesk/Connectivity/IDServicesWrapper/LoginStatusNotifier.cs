@@ -1,0 +1,4 @@
+namespace Autodesk.Connectivity.IDServicesWrapper
+{
+	public delegate void LoginStatusNotifier(NotifierEventArgs eventArgs);
+}
