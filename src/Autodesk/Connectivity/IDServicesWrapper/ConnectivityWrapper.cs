@@ -63,6 +63,16 @@ namespace Autodesk.Connectivity.IDServicesWrapper
             Initialize(server, hostWndHandle, null);
         }
 
+        public unsafe void Initialize(int server, IntPtr hostWndHandle, LoginStatusNotifier notifier)
+        {
+            _loginStatusNotifier = notifier;
+            LoginStatusChanged statusChanged = new LoginStatusChanged(OnLoginStatusChanged);
+            _gcStatusNotifHdle = GCHandle.Alloc(statusChanged);
+            _idService = (IdService*)Marshal.AllocHGlobal(sizeof(IdService));
+            _idService->Initialize(server, hostWndHandle, Marshal.GetFunctionPointerForDelegate(statusChanged));
+            GC.KeepAlive(this);
+        }
+
         public unsafe bool Uninitialize()
         {
             // Precondition: Initialize must already have created the native service. The assert
@@ -160,6 +170,13 @@ namespace Autodesk.Connectivity.IDServicesWrapper
             return retVal;
         }
         
+        unsafe void uninit()
+        {
+            _gcStatusNotifHdle.Free();
+            Marshal.FreeHGlobal((IntPtr)_idService);
+            _idService = null;
+        }
+
         /// <summary>
         /// Dispose
         /// </summary>
