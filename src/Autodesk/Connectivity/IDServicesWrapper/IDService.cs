@@ -2,7 +2,7 @@ using System.Runtime.Remoting.Channels;
 
 namespace Autodesk.Connectivity.IDServicesWrapper
 {
-	public delegate void LoginStatusChanged(UserStatus A_0);
+	public delegate void LoginStatusChanged(UserStatus userStatus);
 
 	public enum UserStatus
 	{
