@@ -1,5 +1,3 @@
-using System.Runtime.Remoting.Channels;
-
 namespace Autodesk.Connectivity.IDServicesWrapper
 {
 	public delegate void LoginStatusChanged(UserStatus userStatus);
