@@ -77,7 +77,7 @@ namespace Autodesk.Connectivity.IDServicesWrapper
         {
             // Precondition: Initialize must already have created the native service. The assert
             // runs only in debug builds; release builds dereference the pointer unchecked.
-            Debug.Assert((IntPtr)this._idService != IntPtr.Zero);
+            Debug.Assert(_idService != null);
             bool retVal = _idService->Uninitialize();
             // Keeps this wrapper reachable until the native call has returned.
             GC.KeepAlive(this);
@@ -87,7 +87,7 @@ namespace Autodesk.Connectivity.IDServicesWrapper
 
         public unsafe bool IsLoggedIn()
         {
-            Debug.Assert((IntPtr)this._idService != IntPtr.Zero);
+            Debug.Assert(_idService != null);
             bool retVal = _idService->IsLoggedIn();
             GC.KeepAlive(this);
 
@@ -99,7 +99,7 @@ namespace Autodesk.Connectivity.IDServicesWrapper
         /// </summary>
         public unsafe bool LogOut()
         {
-            Debug.Assert((IntPtr)this._idService != IntPtr.Zero);
+            Debug.Assert(_idService != null);
             bool retVal = _idService->LogOut();
             GC.KeepAlive(this);
 
@@ -108,7 +108,7 @@ namespace Autodesk.Connectivity.IDServicesWrapper
 
         public unsafe bool LogIn()
         {
-            Debug.Assert((IntPtr)this._idService != IntPtr.Zero);
+            Debug.Assert(_idService != null);
             bool retVal = _idService->LogIn();
             GC.KeepAlive(this);
 
@@ -117,7 +117,7 @@ namespace Autodesk.Connectivity.IDServicesWrapper
 
         public unsafe bool IsLoginValid()
         {
-            Debug.Assert((IntPtr)this._idService != IntPtr.Zero);
+            Debug.Assert(_idService != null);
             bool retVal = _idService->IsLoginValid();
             GC.KeepAlive(this);
 
@@ -126,7 +126,7 @@ namespace Autodesk.Connectivity.IDServicesWrapper
 
         public unsafe bool IsOAuth2TokenExpired()
         {
-            Debug.Assert((IntPtr)this._idService != IntPtr.Zero);
+            Debug.Assert(_idService != null);
             bool retVal = _idService->IsOAuth2TokenExpired();
             GC.KeepAlive(this);
 
