@@ -157,14 +157,13 @@ namespace Autodesk.Connectivity.IDServicesWrapper
         //NOTE: the strings are wide chars
         unsafe System.Security.SecureString ToSecureString(std.NativeStringBuffer* strUnamaged)
         {
-            System.Security.SecureString retVal = null;
-            retVal = new System.Security.SecureString();
-            for (uint i = 0; i < (IDServicesWrapperAPI.mc_std_string_size(strUnamaged)); i++)
+            System.Security.SecureString retVal = new System.Security.SecureString();
+            for (uint i = 0; i < IDServicesWrapperAPI.mc_std_string_size(strUnamaged); i++)
             {
                 // Each wide char is copied into the SecureString, then zeroed in the native buffer
                 // so the secret does not stay readable in native memory.
-                retVal.AppendChar(*((char*)IDServicesWrapperAPI.mc_std_string_operator_index(strUnamaged, i)));
-                *((char*)IDServicesWrapperAPI.mc_std_string_operator_index(strUnamaged, i)) = (char)0;
+                retVal.AppendChar(*IDServicesWrapperAPI.mc_std_string_operator_index(strUnamaged, i));
+                *IDServicesWrapperAPI.mc_std_string_operator_index(strUnamaged, i) = '\0';
             }
             GC.KeepAlive(this);
             return retVal;
