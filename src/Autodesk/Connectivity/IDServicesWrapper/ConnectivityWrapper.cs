@@ -183,7 +183,7 @@ namespace Autodesk.Connectivity.IDServicesWrapper
         {
             // Native cleanup happens only on an explicit Dispose; with disposing false nothing is
             // released here.
-            if (disposing != false)
+            if (disposing)
             {
                 uninit();
             }
